@@ -173,6 +173,7 @@ namespace GalileoTTSConfig
                 lock (serverList)
                 {
                     sdk.Disconnect();
+                    closeSession();
                     GALILEO_RETURN_CODE connectResult = sdk.Connect(currentServer.ID, true, 3000, null, null);
                     switch (connectResult)
                     {
