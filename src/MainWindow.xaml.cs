@@ -41,7 +41,7 @@ namespace GalileoTTSConfig
             HostName = "",
             UserName = "xiaoqiang",
             Password = "YOUR_PASSWORD",
-            GiveUpSecurityAndAcceptAnySshHostKey = true,
+            GiveUpSecurityAndAcceptAnySshHostKey = false,
             SshHostKeyFingerprint = "ssh-rsa 2048 8e:27:e7:72:c1:2e:f9:5d:c4:4d:38:0c:2a:d8:a3:91",
             Timeout = TimeSpan.FromSeconds(5),
         };

@@ -4,6 +4,7 @@ using Renci.SshNet;
 using Renci.SshNet.Common;
 using System;
 using System.IO;
+using System.Linq;
 
 namespace WinSCP
 {
@@ -127,12 +128,27 @@ namespace WinSCP
             }
         }
 
+        /// <summary>
+        /// When the host key is checked, only keys of the type that the fingerprint names are asked for.
+        /// </summary>
         private static ConnectionInfo Connection(SessionOptions options)
         {
-            return new ConnectionInfo(options.HostName, options.UserName, new PasswordAuthenticationMethod(options.UserName, options.Password))
+            ConnectionInfo connection = new ConnectionInfo(options.HostName, options.UserName, new PasswordAuthenticationMethod(options.UserName, options.Password))
             {
                 Timeout = options.Timeout
             };
+            string[] words = (options.SshHostKeyFingerprint ?? "").Trim().Split(' ');
+            if (!options.GiveUpSecurityAndAcceptAnySshHostKey && words.Length > 1)
+            {
+                foreach (string algorithm in connection.HostKeyAlgorithms.Keys.ToList())
+                {
+                    if (!algorithm.StartsWith(words[0]) && !(words[0] == "ssh-rsa" && algorithm.StartsWith("rsa-sha2")))
+                    {
+                        connection.HostKeyAlgorithms.Remove(algorithm);
+                    }
+                }
+            }
+            return connection;
         }
 
         private static bool Trusted(SessionOptions options, HostKeyEventArgs key)
