@@ -81,9 +81,9 @@ namespace GalileoTTSConfig
                         });
                     }
                     bool needUpdate = false;
-                    if (serverList.Items.Count == servers.Count)
+                    if (Dispatcher.Invoke(() => serverList.Items.Count) == servers.Count)
                     {
-                        foreach (object item in serverList.Items)
+                        foreach (object item in Dispatcher.Invoke(() => serverList.Items.Cast<object>().ToList()))
                         {
                             if (servers.Where(server => server.ID.IndexOf((string)item) == 0).Count() == 0)
                             {
