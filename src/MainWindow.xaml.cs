@@ -182,21 +182,21 @@ namespace GalileoTTSConfig
                         case GALILEO_RETURN_CODE.ALREADY_CONNECTED:
                             break;
                         default:
-                            Dispatcher.Invoke(() =>
+                            Dispatcher.BeginInvoke((Action)(() =>
                             {
                                 MessageBox.Show("连接失败", "连接提示");
-                            });
+                            }));
                             sdk.Disconnect();
                             break;
                     }
                     Lang lang = GetCurrentLang();
-                    Dispatcher.Invoke(() =>
+                    Dispatcher.BeginInvoke((Action)(() =>
                     {
                         selectedLang.SelectedIndex = langs.IndexOf(lang);
                         selectedLang.IsEnabled = true;
                         serverList.IsEnabled = true;
                         addAudioBtn.Visibility = Visibility;
-                    });
+                    }));
                 }
             });
         }
@@ -385,10 +385,10 @@ namespace GalileoTTSConfig
             transferResult = session.GetFiles(@"/home/xiaoqiang/Documents/ros/src/xiaoqiang_tts/launch/tts_xunfei.launch", @".\data\" + currentServer.ID.Substring(0, 8) + @"\tts_xunfei.launch", false, transferOptions);
             if (!transferResult.IsSuccess)
             {
-                Dispatcher.Invoke(() =>
+                Dispatcher.BeginInvoke((Action)(() =>
                 {
                     MessageBox.Show("连接失败", "连接提示");
-                });
+                }));
                 logger.Error(transferResult.Failures);
                 return null;
             }
