@@ -395,6 +395,7 @@ namespace GalileoTTSConfig
             XElement element = XDocument.Load(@".\data\" + currentServer.ID.Substring(0, 8) + @"\tts_xunfei.launch").Elements("launch").Elements("node").Elements("param").Where(x => x.Attribute("name").Value == "locale").Select(c => c).FirstOrDefault();
             if(element == null)
             {
+                currentLang = langs[0];
                 return langs[0];
             }
             string langCode = element.Attribute("value").Value;
@@ -466,7 +467,7 @@ namespace GalileoTTSConfig
                     {
                         MessageBox.Show("设置语言失败", "失败提示");
                     });
-                    logger.Error(transferResult.Failures);
+                    logger.Error("rosparam set exited with " + result.ExitCode);
                     return false;
                 }
             }
@@ -487,12 +488,15 @@ namespace GalileoTTSConfig
             int index = selectedLang.SelectedIndex;
             Task.Run(() =>
             {
-                SetCurrentLang(langs[index]);
+                bool set = SetCurrentLang(langs[index]);
                 Dispatcher.Invoke(() =>
                 {
                     selectedLang.IsEnabled = true;
                 });
-                currentLang = langs[index];
+                if (set)
+                {
+                    currentLang = langs[index];
+                }
             });
         }
         private void AddAudioBtn_Click(object sender, RoutedEventArgs e)
