@@ -81,9 +81,10 @@ namespace GalileoTTSConfig
                         });
                     }
                     bool needUpdate = false;
-                    if (Dispatcher.Invoke(() => serverList.Items.Count) == servers.Count)
+                    List<object> items = Dispatcher.Invoke(() => serverList.Items.Cast<object>().ToList());
+                    if (items.Count == servers.Count)
                     {
-                        foreach (object item in Dispatcher.Invoke(() => serverList.Items.Cast<object>().ToList()))
+                        foreach (object item in items)
                         {
                             if (servers.Where(server => server.ID.IndexOf((string)item) == 0).Count() == 0)
                             {
