@@ -204,13 +204,13 @@ namespace GalileoTTSConfig
         private void Play_Click(object sender, RoutedEventArgs e)
         {
             Button btn = (Button)sender;
-            AudioItem audioItem = audioItems.Where(item => item.index == (string)btn.Uid).FirstOrDefault();
+            AudioItem audioItem = audioItems.Where(item => item.index == btn.Uid).FirstOrDefault();
             if (audioItem != null)
             {
                 sdk.SendAudio(audioItem.defaultContent);
                 return;
             }
-            audioItem = userConfig.Where(item => item.index == (string)btn.Uid).FirstOrDefault();
+            audioItem = userConfig.Where(item => item.index == btn.Uid).FirstOrDefault();
             sdk.SendAudio(audioItem.defaultContent);
 
         }
@@ -218,10 +218,10 @@ namespace GalileoTTSConfig
         private void ReplaceAudio_Click(object sender, RoutedEventArgs e)
         {
             Button btn = (Button)sender;
-            AudioItem audioItem = audioItems.Where(item => item.index == (string)btn.Uid).FirstOrDefault();
+            AudioItem audioItem = audioItems.Where(item => item.index == btn.Uid).FirstOrDefault();
             if (audioItem == null)
             {
-                audioItem = userConfig.Where(item => item.index == (string)btn.Uid).FirstOrDefault();
+                audioItem = userConfig.Where(item => item.index == btn.Uid).FirstOrDefault();
             }
             sessionOptions.HostName = currentServer.ip;
             if (!openSession())
@@ -271,10 +271,10 @@ namespace GalileoTTSConfig
         private void DeleteAudio_Click(object sender, RoutedEventArgs e)
         {
             Button btn = (Button)sender;
-            AudioItem audioItem = audioItems.Where(item => item.index == (string)btn.Uid).FirstOrDefault();
+            AudioItem audioItem = audioItems.Where(item => item.index == btn.Uid).FirstOrDefault();
             if (audioItem == null)
             {
-                audioItem = userConfig.Where(item => item.index == (string)btn.Uid).FirstOrDefault();
+                audioItem = userConfig.Where(item => item.index == btn.Uid).FirstOrDefault();
             }
             sessionOptions.HostName = currentServer.ip;
             if (!openSession())
@@ -558,16 +558,16 @@ namespace GalileoTTSConfig
         private void editAudioItem(object sender, MouseButtonEventArgs e)
         {
             Label label = (Label)sender;
-            AudioItem audioItem = audioItems.Where(item => item.index == (string)label.Uid).FirstOrDefault();
+            AudioItem audioItem = audioItems.Where(item => item.index == label.Uid).FirstOrDefault();
             if (audioItem == null)
             {
-                audioItem = userConfig.Where(item => item.index == (string)label.Uid).FirstOrDefault();
+                audioItem = userConfig.Where(item => item.index == label.Uid).FirstOrDefault();
             }
             if (!audioItem.editable)
             {
                 return;
             }
-            AddAudioWindow addAudioWindow = new AddAudioWindow((string)label.Uid);
+            AddAudioWindow addAudioWindow = new AddAudioWindow(label.Uid);
             addAudioWindow.Owner = this;
             addAudioWindow.Show();
         }
