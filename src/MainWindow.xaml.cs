@@ -240,8 +240,7 @@ namespace GalileoTTSConfig
                 string filename = dialog.FileName;
                 try
                 {
-                    TransferOperationResult transferResult;
-                    transferResult = session.PutFiles(filename, "/home/xiaoqiang/.ros/xiaoqiang_tts/" + currentLang.code + "/" + audioItem.md5sum, false, new TransferOptions { TransferMode = TransferMode.Binary });
+                    TransferOperationResult transferResult = session.PutFiles(filename, "/home/xiaoqiang/.ros/xiaoqiang_tts/" + currentLang.code + "/" + audioItem.md5sum, false, new TransferOptions { TransferMode = TransferMode.Binary });
                     if (!transferResult.IsSuccess)
                     {
                         Dispatcher.Invoke(() =>
@@ -307,8 +306,7 @@ namespace GalileoTTSConfig
                 }
                 try
                 {
-                    string sessionLogPath = "logs/sftp.log";
-                    session.SessionLogPath = sessionLogPath;
+                    session.SessionLogPath = "logs/sftp.log";
                     session.Failed += Session_Failed;
                     session.FileTransferProgress += Session_FileTransferProgress;
                     session.Open(sessionOptions);
@@ -382,8 +380,7 @@ namespace GalileoTTSConfig
             }
             TransferOptions transferOptions = new TransferOptions();
             transferOptions.TransferMode = TransferMode.Binary;
-            TransferOperationResult transferResult;
-            transferResult = session.GetFiles(@"/home/xiaoqiang/Documents/ros/src/xiaoqiang_tts/launch/tts_xunfei.launch", @".\data\" + currentServer.ID.Substring(0, 8) + @"\tts_xunfei.launch", false, transferOptions);
+            TransferOperationResult transferResult = session.GetFiles(@"/home/xiaoqiang/Documents/ros/src/xiaoqiang_tts/launch/tts_xunfei.launch", @".\data\" + currentServer.ID.Substring(0, 8) + @"\tts_xunfei.launch", false, transferOptions);
             if (!transferResult.IsSuccess)
             {
                 Dispatcher.BeginInvoke((Action)(() =>
@@ -421,8 +418,7 @@ namespace GalileoTTSConfig
             }
             TransferOptions transferOptions = new TransferOptions();
             transferOptions.TransferMode = TransferMode.Binary;
-            TransferOperationResult transferResult;
-            transferResult = session.GetFiles(@"/home/xiaoqiang/Documents/ros/src/xiaoqiang_tts/launch/tts_xunfei.launch", @".\data\" + currentServer.ID.Substring(0, 8) + @"\tts_xunfei.launch", false, transferOptions);
+            TransferOperationResult transferResult = session.GetFiles(@"/home/xiaoqiang/Documents/ros/src/xiaoqiang_tts/launch/tts_xunfei.launch", @".\data\" + currentServer.ID.Substring(0, 8) + @"\tts_xunfei.launch", false, transferOptions);
             if (!transferResult.IsSuccess)
             {
                 Dispatcher.Invoke(() =>

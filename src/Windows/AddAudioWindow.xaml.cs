@@ -32,10 +32,9 @@ namespace GalileoTTSConfig.Windows
             if (System.IO.File.Exists(".\\user-config.json") == false)
             {
                 FileStream fs = File.OpenWrite(".\\user-config.json");
-                var w = new List<AudioItem>();
                 using (var sw = new StreamWriter(fs))
                 {
-                    sw.Write(JsonConvert.SerializeObject(w));
+                    sw.Write(JsonConvert.SerializeObject(new List<AudioItem>()));
                 }
             }
             using (FileStream fs = File.OpenRead(".\\user-config.json"))
