@@ -390,7 +390,7 @@ namespace GalileoTTSConfig
                 logger.Error(transferResult.Failures);
                 return null;
             }
-            XElement element = XDocument.Load(@".\data\" + currentServer.ID.Substring(0, 8) + @"\tts_xunfei.launch").Elements("launch").Elements("node").Elements("param").Where(x => x.Attribute("name").Value == "locale").Select(c => c).FirstOrDefault();
+            XElement element = XDocument.Load(@".\data\" + currentServer.ID.Substring(0, 8) + @"\tts_xunfei.launch").Elements("launch").Elements("node").Elements("param").Where(x => x.Attribute("name").Value == "locale").FirstOrDefault();
             if(element == null)
             {
                 currentLang = langs[0];
@@ -429,7 +429,7 @@ namespace GalileoTTSConfig
                 return false;
             }
             XDocument doc = XDocument.Load(@".\data\" + currentServer.ID.Substring(0, 8) + @"\tts_xunfei.launch");
-            XElement element = doc.Elements("launch").Elements("node").Elements("param").Where(x => x.Attribute("name").Value == "locale").Select(c => c).FirstOrDefault();
+            XElement element = doc.Elements("launch").Elements("node").Elements("param").Where(x => x.Attribute("name").Value == "locale").FirstOrDefault();
             if (element != null)
             {
                 element.Attribute("value").Value = lang.code;
